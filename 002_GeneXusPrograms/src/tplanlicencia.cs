@@ -336,6 +336,123 @@ namespace GeneXus.Programs
 			}
 		}
 
+		public tplanlicencia( )
+		{
+			initialize();
+		}
+
+		public tplanlicencia( GxContext context )
+		{
+			this.context = context;
+			initialize();
+		}
+
+		/// <summary>
+		/// Opens the form: the query holds the mode and whether the user supervises, e.g. "INS,N".
+		/// </summary>
+		public override void webExecute( )
+		{
+			Gx_mode = GetNextPar( );
+			AV23supervisa = GetNextPar( );
+			E113I2 ();
+		}
+
+		public void initialize( )
+		{
+			Gx_mode = "";
+			A1305PLiEstado = "";
+			AV23supervisa = "";
+			GXKey = "";
+			GX_FocusControl = "";
+			A1306PLiAceptad = "";
+			A84FunApeNom = "";
+			A1307PLiObsFun = "";
+			A1308PLiObsSupe = "";
+			AV25PLiEstadoDefault = "";
+			AV15msgError = "";
+			A1309TLicDes = "";
+			AV66OcultaFechaReintegro = "";
+			AV61ArchivoDetalleEnvio = "";
+			AV16AudDescripcion = "";
+			AV53SupA = "";
+			AV41FunEmail = "";
+			AV38direccion = "";
+			AV56usuario = "";
+			AV49pwd = "";
+			AV43host = "";
+			AV34asunto = "";
+			AV36cuerpo = "";
+			AV37cuerpoHTML = "";
+			Gx_msg = "";
+			GXEncryptionTmp = "";
+			GXt_char5 = "";
+			GXt_char4 = "";
+			GXt_char2 = "";
+			GXt_char1 = "";
+			GXt_char11 = "";
+			GXt_char12 = "";
+			GXt_char14 = "";
+			GXt_char15 = "";
+			GXt_char17 = "";
+			A1300TLicId = "";
+			O1309TLicDes = "";
+			O1305PLiEstado = "";
+			O1306PLiAceptad = "";
+			O1307PLiObsFun = "";
+			O1308PLiObsSupe = "";
+			AV33archBinario = "";
+			AV39extBin = "";
+			AV45Linea = "";
+			AV50pwd1 = "";
+			AV55SupNombre = "";
+			AV63TipoLicencia = "";
+			AV73Archivobinario = "";
+			AV60FechaHora = (DateTime)(DateTime.MinValue);
+			A1302PLiFecInic = DateTime.MinValue;
+			A1303PLiFecFin = DateTime.MinValue;
+			A1304PLiFecRein = DateTime.MinValue;
+			O1302PLiFecInic = DateTime.MinValue;
+			O1303PLiFecFin = DateTime.MinValue;
+			O1304PLiFecRein = DateTime.MinValue;
+			AV24FecAnioHabilitadoAg = DateTime.MinValue;
+			edtPLiFecInic_Internalname = "PLIFECINIC";
+			edtPLiFecModi_Internalname = "PLIFECMODI";
+			edtPLiFecRein_Internalname = "PLIFECREIN";
+			lblTextblock7_Internalname = "TEXTBLOCK7";
+			edtavDiafecreintegro_Internalname = "vDIAFECREINTEGRO";
+			edtPLiFecModi_Visible = 1;
+			edtPLiFecRein_Visible = 1;
+			lblTextblock7_Visible = 1;
+			edtavDiafecreintegro_Visible = 1;
+			cmbTLicId = new GXCombobox();
+			cmbTLicId.Name = "TLICID";
+			AV19sdtGlobal = new SdtsdtGlobal();
+			AV21SdtTipLicencia = new GXBaseCollection<SdtSDTTipLicencia_SDTTipLicenciaItem>();
+			AV22SdtTipLicenciaItem = new SdtSDTTipLicencia_SDTTipLicenciaItem();
+			AV54Supervisores = new GxSimpleCollection<long>();
+			GXt_objcol_int8 = new GxSimpleCollection<long>();
+			AV65WebSession = context.GetSession();
+			AV40file = new GxFile();
+			AV46Lineas = new GxSimpleCollection<string>();
+			AV47Pal = new string[7];
+			AV57Val = new string[7];
+			AV44id = new string[7];
+			for ( int i = 0 ; i < 7 ; i++ )
+			{
+				AV47Pal[i] = "";
+				AV57Val[i] = "";
+				AV44id[i] = "";
+			}
+			pr_default = new DataStoreProvider(context, new GeneXus.Programs.tplanlicencia__master(),
+				new Object[][] {
+				}
+			);
+			pr_tellavio_master = new DataStoreProvider(context, new GeneXus.Programs.tplanlicencia__tellavio_master(),
+				new Object[][] {
+				}
+			);
+		}
+
 		private short AV31FunAId ;
 		private short AV28puedeModificarSolicitud ;
 		private short AV30RetN ;
@@ -347,6 +464,9 @@ namespace GeneXus.Programs
 		private short gxcookieaux ;
 		private short GXt_int6 ;
 		private short GXt_int3 ;
+		private short GXt_int13 ;
+		private short GXt_int16 ;
+		private short AV51ret ;
 		private int A81FunId ;
 		private int A1301PLiDias ;
 		private int lblTextblock7_Visible ;
@@ -356,6 +476,8 @@ namespace GeneXus.Programs
 		private int AV68GXV1 ;
 		private int AV69GXV2 ;
 		private int GXt_int7 ;
+		private int O1301PLiDias ;
+		private int AV74GXV3 ;
 		private long AV32SupId ;
 		private long GXt_int10 ;
 		private decimal AV71Mensajesenviados ;
@@ -395,11 +517,35 @@ namespace GeneXus.Programs
 		private string GXt_char4 ;
 		private string GXt_char2 ;
 		private string GXt_char1 ;
+		private string GXt_char11 ;
+		private string GXt_char12 ;
+		private string GXt_char14 ;
+		private string GXt_char15 ;
+		private string GXt_char17 ;
+		private string A1300TLicId ;
+		private string O1309TLicDes ;
+		private string O1305PLiEstado ;
+		private string O1306PLiAceptad ;
+		private string O1307PLiObsFun ;
+		private string O1308PLiObsSupe ;
+		private string AV33archBinario ;
+		private string AV39extBin ;
+		private string AV45Linea ;
+		private string AV50pwd1 ;
+		private string AV55SupNombre ;
+		private string AV63TipoLicencia ;
+		private string AV73Archivobinario ;
+		private string[] AV47Pal ;
+		private string[] AV57Val ;
+		private string[] AV44id ;
 		private DateTime AV60FechaHora ;
 		private DateTime A1302PLiFecInic ;
 		private DateTime A1303PLiFecFin ;
 		private DateTime A1304PLiFecRein ;
 		private DateTime AV24FecAnioHabilitadoAg ;
+		private DateTime O1302PLiFecInic ;
+		private DateTime O1303PLiFecFin ;
+		private DateTime O1304PLiFecRein ;
 		private bool returnInSub ;
 		private bool AV64PermiteNotif ;
 		private bool GXt_boolean9 ;
@@ -407,6 +553,9 @@ namespace GeneXus.Programs
 		private GxSimpleCollection<long> GXt_objcol_int8 ;
 		private GXCombobox cmbTLicId ;
 		private IDataStoreProvider pr_default ;
+		private IDataStoreProvider pr_tellavio_master ;
+		private GxFile AV40file ;
+		private GxSimpleCollection<string> AV46Lineas ;
 		private IGxSession AV65WebSession ;
 		private GXBaseCollection<SdtSDTTipLicencia_SDTTipLicenciaItem> AV21SdtTipLicencia ;
 		private SdtsdtGlobal AV19sdtGlobal ;
