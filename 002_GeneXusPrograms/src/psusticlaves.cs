@@ -35,16 +35,12 @@ namespace GeneXus.Programs
 
 		void executePrivate( )
 		{
-			if ( ( AV9Pal == null ) || ( AV10Val == null ) || ( AV11id == null ) )
-			{
-				return;
-			}
 			AV12i = 0;
 			while ( ( AV12i < AV9Pal.Length ) && ( AV12i < AV10Val.Length ) && ( AV12i < AV11id.Length ) )
 			{
 				if ( ( StringUtil.StrCmp(AV11id[AV12i], "I") == 0 ) && ! String.IsNullOrEmpty(AV9Pal[AV12i]) )
 				{
-					AV8Linea = StringUtil.StringReplace( AV8Linea, AV9Pal[AV12i], AV10Val[AV12i] ?? "");
+					AV8Linea = StringUtil.StringReplace( AV8Linea, AV9Pal[AV12i], AV10Val[AV12i]);
 				}
 				AV12i = (int)(AV12i+1);
 			}
