@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using GeneXus.Application;
+using GeneXus.Encryption;
 using GeneXus.Programs;
 using netDumbster.smtp;
 using Newtonsoft.Json.Linq;
@@ -82,6 +83,10 @@ namespace PlanLicencia.Tests
 		public void A_new_leave_is_audited_and_mailed_to_each_supervisor_who_allows_it()
 		{
 			Settings(1);
+			string password = Crypto.Encrypt64("S3cretPw!", Crypto.GetServerKey());
+			Site.Param("AGSMTP", "usuario", 0, "mailer-user");
+			Site.Param("AGSMTP", "pwdEnc", 0, password.Substring(0, 10));
+			Site.Param("AGSMTP", "pwdEnc", 1, password.Substring(10));
 
 			(JObject response, string log) = SaveNewLeave();
 
@@ -99,9 +104,11 @@ namespace PlanLicencia.Tests
 			Assert.Matches(@"^luis@example\.com - enviado \d\d/\d\d/\d\d \d\d:\d\d$", lines[0]);
 			Assert.Equal("Correo no enviado por no tener correo", lines[1]);
 			JObject oparms = (JObject)response["oparms"];
-			Assert.Equal(23, oparms.Count);
+			Assert.Equal(19, oparms.Count);
 			Assert.Equal(1m, (decimal)oparms["vMENSAJESENVIADOS"]);
 			Assert.Equal(1m, (decimal)oparms["vMENSAJESNOENVIADOS"]);
+			foreach ( string secret in new[] { "S3cretPw!", "mailer-user", password.Substring(10), "127.0.0.1" } )
+				Assert.DoesNotContain(secret, response.ToString());
 		}
 
 		[Fact]

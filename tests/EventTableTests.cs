@@ -26,7 +26,7 @@ namespace PlanLicencia.Tests
 			if ( page == typeof(tplanlicencia) )
 			{
 				Assert.Equal("E123I2", (string)table["AFTER TRN"]["handler"]);
-				Assert.Equal(23, table["AFTER TRN"]["oparms"].Count());
+				Assert.Equal(19, table["AFTER TRN"]["oparms"].Count());
 			}
 		}
 
