@@ -200,31 +200,25 @@ namespace GeneXus.Programs {
 			GXt_char1 = "usuario";
 			GXt_int3 = 0;
 			new pparlc(context ).execute( ref  GXt_char2, ref  GXt_char1, ref  GXt_int3, ref  AV56usuario) ;
-			GxWebStd.gx_hidden_field( context, "gxhash_vUSUARIO", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV56usuario, "")), context));
 			GXt_char11 = "AGSMTP";
 			GXt_char12 = "pwdEnc";
 			GXt_int13 = 0;
 			new pparlc(context ).execute( ref  GXt_char11, ref  GXt_char12, ref  GXt_int13, ref  AV49pwd) ;
-			GxWebStd.gx_hidden_field( context, "gxhash_vPWD", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV49pwd, "")), context));
 			GXt_char14 = "AGSMTP";
 			GXt_char15 = "pwdEnc";
 			GXt_int16 = 1;
 			new pparlc(context ).execute( ref  GXt_char14, ref  GXt_char15, ref  GXt_int16, ref  AV50pwd1) ;
-			GxWebStd.gx_hidden_field( context, "gxhash_vPWD1", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV50pwd1, "")), context));
 			// The two stored password parts (index 0 and 1 of "pwdEnc") are joined before
 			// decoding, so the decode step only ever sees the whole value. Keep this join ahead of
 			// the decode call.
 			AV49pwd += AV50pwd1;
-			GxWebStd.gx_hidden_field( context, "gxhash_vPWD", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV49pwd, "")), context));
 			GXt_char15 = AV49pwd;
 			new pdecryp64(context ).execute(  AV49pwd, out  GXt_char15) ;
 			AV49pwd = GXt_char15;
-			GxWebStd.gx_hidden_field( context, "gxhash_vPWD", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV49pwd, "")), context));
 			GXt_char14 = "AGSMTP";
 			GXt_char12 = "host";
 			GXt_int16 = 0;
 			new pparlc(context ).execute( ref  GXt_char14, ref  GXt_char12, ref  GXt_int16, ref  AV43host) ;
-			GxWebStd.gx_hidden_field( context, "gxhash_vHOST", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV43host, "")), context));
 			GXt_char11 = "AGSMTP";
 			GXt_char5 = "autentica";
 			GXt_int13 = 0;
@@ -342,9 +336,7 @@ namespace GeneXus.Programs {
 			AssignAttri("", false, "AV38direccion", AV38direccion);
 			GxWebStd.gx_hidden_field( context, "gxhash_vDIRECCION", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV38direccion, "")), context));
 			AV56usuario = StringUtil.Trim( AV56usuario);
-			GxWebStd.gx_hidden_field( context, "gxhash_vUSUARIO", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV56usuario, "")), context));
 			AV43host = StringUtil.Trim( AV43host);
-			GxWebStd.gx_hidden_field( context, "gxhash_vHOST", GetSecureSignedToken( "", StringUtil.RTrim( context.localUtil.Format( AV43host, "")), context));
 			GXt_char17 = AV41FunEmail;
 			// The recipient address is looked up by the same AV32SupId used for the supervisor
 			// name.
