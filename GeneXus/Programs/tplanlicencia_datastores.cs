@@ -36,7 +36,7 @@ namespace GeneXus.Programs
 		public tplanlicencia__tellavio_master( ) : base()
 		{ 
 		}
-		void GeneXus.Data.NTier.IDataStoreHelper.setParameters(int d, GeneXus.Data.NTier.IFieldSetter e, object[] f) => base.setParameters(d, e, f);
+		void GeneXus.Data.NTier.IDataStoreHelper.setParameters(int cursor, GeneXus.Data.NTier.IFieldSetter stmt, object[] parms) => base.setParameters(cursor, stmt, parms);
 	}
 
 	public class tplanlicencia__master : GeneXus.Data.NTier.DataStoreHelperBase, GeneXus.Data.NTier.IDataStoreHelper
@@ -66,7 +66,7 @@ namespace GeneXus.Programs
 		public tplanlicencia__master( ) : base()
 		{ 
 		}
-		void GeneXus.Data.NTier.IDataStoreHelper.setParameters(int d, GeneXus.Data.NTier.IFieldSetter e, object[] f) => base.setParameters(d, e, f);
+		void GeneXus.Data.NTier.IDataStoreHelper.setParameters(int cursor, GeneXus.Data.NTier.IFieldSetter stmt, object[] parms) => base.setParameters(cursor, stmt, parms);
 	}
 
 
