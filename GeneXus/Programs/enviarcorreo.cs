@@ -81,7 +81,7 @@ namespace GeneXus.Programs
 			}
 			catch ( SmtpException e )
 			{
-				AV19Error = ( (int)(e.StatusCode) > 0 ) ? (long)(int)(e.StatusCode) : 1;
+				AV19Error = ( (int)(e.StatusCode) > 0 ) ? (int)(e.StatusCode) : 1;
 			}
 			catch ( Exception )
 			{

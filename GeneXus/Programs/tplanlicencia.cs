@@ -407,7 +407,7 @@ namespace GeneXus.Programs
 			AV55SupNombre = "";
 			AV63TipoLicencia = "";
 			AV73Archivobinario = "";
-			AV60FechaHora = (DateTime)(DateTime.MinValue);
+			AV60FechaHora = DateTime.MinValue;
 			A1302PLiFecInic = DateTime.MinValue;
 			A1303PLiFecFin = DateTime.MinValue;
 			A1304PLiFecRein = DateTime.MinValue;
